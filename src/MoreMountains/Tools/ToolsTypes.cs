@@ -26,6 +26,13 @@ namespace MoreMountains.Tools
     }
 
     /// <summary>
+    /// Marker shared by every MMEventListener, whatever its event type.
+    /// </summary>
+    public interface MMEventListenerBase
+    {
+    }
+
+    /// <summary>
     /// Generic listener; a class can implement it once per event type it handles.
     /// </summary>
     public interface MMEventListener<T> : MMEventListenerBase
