@@ -78,9 +78,10 @@ public class ImageButton : MonoBehaviour
         else if (Input.GetMouseButtonUp(0))
         {
             // Release always restores the up art, even when the pointer has moved off the button.
+            bool pressed = _touchId >= 0;
             this.SetState(false, -1);
             Vector2 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            if (Hit(pos))
+            if (pressed && Hit(pos))
             {
                 TakeAction();
             }

@@ -57,18 +57,21 @@ public class ImageButtonTests
         Assert.Equal((1, (true, false)), (receiver.Calls, UpDown(button)));
         Application.scenesInBuild.Add("Level1");
         button.ActionTaken = " Level1 ";
+        Engine.Frame(button, 400, 300, down: true);
         Engine.Frame(button, 400, 300, up: true);
         Assert.Equal("Level1", SceneManager.GetActiveScene().name);
         button.ActionTaken = "";
+        Engine.Frame(button, 400, 300, down: true);
         Assert.Contains("No action to take has been set on the button", Engine.Frame(button, 400, 300, up: true));
     }
 
     [Fact]
-    public void ReleaseOffTheButtonOrUnderAnotherColliderTakesNoAction()
+    public void ReleaseWithoutAPressOrUnderAnotherColliderTakesNoAction()
     {
         var button = Button("Fire");
+        Engine.Frame(button, 400, 400, down: true);
+        Engine.Frame(button, 400, 300, up: true);
         Engine.Frame(button, 400, 300, down: true);
-        Engine.Frame(button, 400, 400, up: true);
         new GameObject().AddComponent<BoxCollider2D>();
         Engine.Frame(button, 400, 300, up: true);
         Assert.Equal((0, (true, false)), (receiver.Calls, UpDown(button)));

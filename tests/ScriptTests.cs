@@ -9,22 +9,16 @@ using Xunit;
 public class LookAtCursorTests
 {
     [Fact]
-    public void TurnsToTheCursorAndDrawsAGreenLineToIt()
+    public void TurnsToTheCursorAndDrawsAGreenLineToItOnlyWithAMainCamera()
     {
         var arrow = Engine.NewScene().AddComponent<LookAtCursor>();
         arrow.Speed = 60;
         Engine.Frame(arrow, 400, 500);
         Assert.Equal(90, arrow.transform.rotation.eulerAngles.z, 3);
         Assert.Matches("x = 0, y = 3.33.*Color { r = 0, g = 1, b = 0, a = 1 }", Engine.Send(arrow, "OnDrawGizmosSelected"));
-    }
-
-    [Fact]
-    public void DoesNothingWithoutAMainCamera()
-    {
-        var arrow = Engine.NewScene().AddComponent<LookAtCursor>();
         Camera.main = null;
-        Engine.Frame(arrow, 400, 500);
-        Assert.Equal(0, arrow.transform.rotation.eulerAngles.z);
+        Engine.Frame(arrow, 400, 100);
+        Assert.Equal(90, arrow.transform.rotation.eulerAngles.z, 3);
         Assert.Empty(Engine.Send(arrow, "OnDrawGizmosSelected"));
     }
 }
