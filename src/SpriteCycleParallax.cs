@@ -10,11 +10,11 @@ public class SpriteCycleParallax : MonoBehaviour
     public Transform target;
     public Vector2 factor;
 
-    private SpriteCycle spriteCicle;
+    private SpriteCycle spriteCycle;
 
     private void Awake()
     {
-        this.spriteCicle = GetComponent<SpriteCycle>();
+        this.spriteCycle = GetComponent<SpriteCycle>();
     }
 
     private void Start()
@@ -28,14 +28,14 @@ public class SpriteCycleParallax : MonoBehaviour
 
     private void Update()
     {
-        if (!target || !this.spriteCicle)
+        if (!target || !this.spriteCycle)
         {
             return;
         }
         // Horizontal parallax goes through the strip's scroll position rather than the transform,
         // so the strip keeps cycling its sprites instead of sliding away; local scale keeps the
         // speed matched to the strip's size.
-        this.spriteCicle.position = this.target.position.x * this.factor.x * this.transform.localScale.x;
+        this.spriteCycle.position = this.target.position.x * this.factor.x * this.transform.localScale.x;
         Vector3 pos = this.transform.localPosition;
         pos.y = this.target.position.y * this.factor.y * this.transform.localScale.y;
         this.transform.localPosition = pos;
