@@ -26,8 +26,8 @@ var sprites = new[] { Child(strip), Child(strip), Child(strip) };
 var cycle = strip.AddComponent<SpriteCycle>();
 strip.AddComponent<SpriteCycleParallax>().factor = new Vector2(0.5f, 0.5f);
 
-Component[] objects = { imageButton, arrow, cycle };
-Array.ForEach(objects, script => script.SendMessage("Start"));
+Component[] scripts = { imageButton, arrow, cycle };
+Array.ForEach(scripts, script => script.SendMessage("Start"));
 
 for (string line; (line = Console.ReadLine()) != null;)
 {
@@ -46,7 +46,7 @@ for (string line; (line = Console.ReadLine()) != null;)
             Camera.main.transform.localPosition = new Vector3(Number(1), Number(2));
             break;
     }
-    Array.ForEach(objects, script => script.SendMessage("Update"));
+    Array.ForEach(scripts, script => script.SendMessage("Update"));
     if (words.FirstOrDefault() == "select")
     {
         arrow.SendMessage("OnDrawGizmosSelected");
